@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ExampleClass : MonoBehaviour
+{
+    void Example() {
+        Physics.gravity = new Vector3(9.0F, 9.0F, 9.0F);
+    }
+}

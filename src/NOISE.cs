@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class NOISE : MonoBehaviour
+{
+    AudioSource audio1;
+    public float hiSpeed;
+    Rigidbody mugBody;
+    public Collider collide;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        mugBody = gameObject.GetComponent<Rigidbody>();
+        
+        audio1 = gameObject.GetComponent<AudioSource>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnCollisionEnter(Collision collision)
+    {
+        print("ball");
+        float spd = mugBody.velocity.magnitude;
+        if (spd > hiSpeed)
+        {
+            audio1.volume = spd/100;
+            audio1.Play();
+        }
+    }
+}
