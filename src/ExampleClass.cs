@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ExampleClass : MonoBehaviour
 {
-    void Example() {
+    void Start() {
         Physics.gravity = new Vector3(9.0F, 9.0F, 9.0F);
     }
 }

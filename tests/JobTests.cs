@@ -52,4 +52,10 @@ public class JobTests
         Program.Hit(p.mug, 20, "OnTriggerEnter", p.box);
         Assert.Equal((true, false, false, false), (shard.activeSelf, mug.enabled, handle.enabled, p.mug.GetComponent<MeshCollider>() != null));
     }
+
+    [Fact]
+    public void ExampleClassSetsTheGravityOnStart()
+    {
+        Assert.Equal(new Vector3(9, 9, 9), Physics.gravity);
+    }
 }
