@@ -1,7 +1,6 @@
 using UnityEngine;
 
-// Plays Unity's part, and no more: builds one small room in code, sets each script's public fields as
-// Unity's inspector would, sends the messages Unity would send, and prints what came of each job.
+// Plays Unity's part: builds the room in code, sets public fields as the inspector would, sends Unity's messages.
 public class Program
 {
     public readonly GameObject mug = new GameObject(), player = new GameObject(), room = new GameObject();
