@@ -21,9 +21,9 @@ public class splat : MonoBehaviour
         if(splatted)
         {
             mugBody.constraints = RigidbodyConstraints.FreezeRotation;
-            mugBody.constraints = RigidbodyConstraints.FreezePositionY;
-            mugBody.constraints = RigidbodyConstraints.FreezePositionX;
-            mugBody.constraints = RigidbodyConstraints.FreezePositionZ;
+            mugBody.constraints |= RigidbodyConstraints.FreezePositionY;
+            mugBody.constraints |= RigidbodyConstraints.FreezePositionX;
+            mugBody.constraints |= RigidbodyConstraints.FreezePositionZ;
         }
     }
 
@@ -59,6 +59,7 @@ public class splat : MonoBehaviour
         splatted = true;
         yield return new WaitForSeconds(25);
         splatted = false;
+        mugBody.constraints = RigidbodyConstraints.None;
         yield return null;
     }
 }

@@ -58,4 +58,17 @@ public class JobTests
     {
         Assert.Equal(new Vector3(9, 9, 9), Physics.gravity);
     }
+
+    [Fact]
+    public void SplatSticksOnAHardHitAndComesUnstuck25SecondsLater()
+    {
+        splat s = p.splat;
+        Program.Hit(s.gameObject, 2, "OnTriggerEnter", p.box);
+        Assert.False(s.splatted);
+        Program.Hit(s.gameObject, 20, "OnTriggerEnter", p.box);
+        p.Send("Update");
+        Assert.Equal(RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ, s.mugBody.constraints);
+        s.PassTime(25);
+        Assert.Equal((false, RigidbodyConstraints.None), (s.splatted, s.mugBody.constraints));
+    }
 }
