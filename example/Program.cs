@@ -41,10 +41,10 @@ public class Program
         foreach (GameObject g in new[] { mug, player, record.gameObject, lightswitch.gameObject, splat.gameObject, room }) g.SendMessage(message);
     }
 
-    // Physics' part: the body reports the hit while it moves at that speed.
+    // Physics' part: a trigger sees the body's speed; a collision, the speed it hit at.
     public static void Hit(GameObject body, float speed, string message, object other)
     {
-        body.GetComponent<Rigidbody>().velocity = new Vector3(0, -speed, 0);
+        (other is Collision c ? ref c.relativeVelocity : ref body.GetComponent<Rigidbody>().velocity) = new Vector3(0, -speed, 0);
         body.SendMessage(message, other);
     }
 

@@ -24,7 +24,7 @@ public class NOISE : MonoBehaviour
     void OnCollisionEnter(Collision collision)
     {
         print("ball");
-        float spd = mugBody.velocity.magnitude;
+        float spd = collision.relativeVelocity.magnitude;
         if (spd > hiSpeed)
         {
             audio1.volume = spd/100;

@@ -109,7 +109,7 @@ public class Rigidbody : Component
 public class Collider : Component { }
 public class BoxCollider : Collider { }
 public class MeshCollider : Collider { }
-public class Collision { }
+public class Collision { public Vector3 relativeVelocity; }
 public class ControllerColliderHit { }
 public class MeshRenderer : Component { public bool enabled = true; }
 public class Light : Component { public float intensity; }

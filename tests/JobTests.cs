@@ -1,7 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// One short test a job, on the example's room, sending the messages as the example does.
 public class JobTests
 {
     readonly Program p = new Program();
