@@ -45,10 +45,10 @@ public class shatter : MonoBehaviour
 				}
 			}
 
-			MeshRenderer mug1 = mugObject.GetComponent<MeshRenderer>();
+			MeshRenderer mug = mugObject.GetComponent<MeshRenderer>();
 			Destroy(mugMesh);
 			MeshRenderer MugHandle = mughandle.GetComponent<MeshRenderer>();
-			mug1.enabled = false;
+			mug.enabled = false;
 			MugHandle.enabled = false;
 		}
 		
