@@ -16,11 +16,11 @@ public class shatter : MonoBehaviour
 		mugBody = gameObject.GetComponent<Rigidbody>();
 		shards = GameObject.FindGameObjectsWithTag("mug shard");
 
-		foreach(GameObject i in shards)
+		foreach(GameObject shard in shards)
         {
-			if (i.transform.parent == this.gameObject.transform)
+			if (shard.transform.parent == this.gameObject.transform)
 			{
-				i.SetActive(false);
+				shard.SetActive(false);
 			}
 		}
 	}
@@ -37,11 +37,11 @@ public class shatter : MonoBehaviour
 		if (spd > hiSpeed)
         {
 			print("broken");
-			foreach (GameObject i in shards)
+			foreach (GameObject shard in shards)
 			{
-				if (i.transform.parent == this.gameObject.transform)
+				if (shard.transform.parent == this.gameObject.transform)
 				{
-					i.SetActive(true);
+					shard.SetActive(true);
 				}
 			}
 
