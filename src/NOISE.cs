@@ -4,13 +4,11 @@ public class NOISE : MonoBehaviour
 {
     AudioSource audio1;
     public float hiSpeed;
-    Rigidbody mugBody;
     public Collider collide;
 
     // Start is called before the first frame update
     void Start()
     {
-        mugBody = gameObject.GetComponent<Rigidbody>();
         
         audio1 = gameObject.GetComponent<AudioSource>();
     }
